@@ -60,9 +60,11 @@ public class JobTests
     [Fact]
     public void RunsOnlyWithinMaxSpeed()
     {
-        Assert.Contains("player (1, 0)", Frames("D", "D", "A"));
         Assert.Contains("player (6, 0)", Frames("D", "D", "D", "D", "D", "D"));
         Assert.Contains("player (6, 0)", Frames("A"));
+        scene = new Scene();
+        Assert.Contains("player (-6, 0)", Frames("A", "A", "A", "A", "A", "A"));
+        Assert.Contains("player (-6, 0)", Frames("D"));
     }
 
     [Fact]
