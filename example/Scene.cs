@@ -15,7 +15,7 @@ public class Scene
     public Scene()
     {
         objects = new List<GameObject> { player, boss, new GameObject("Ground") { tag = "Ground" },
-            new GameObject("Wall") };
+            new GameObject("Ground2") { tag = "Ground" }, new GameObject("Wall") };
 
         player.AddComponent<Rigidbody2D>();
         var cube = new Sprite { name = "cube" };

@@ -9,7 +9,7 @@ public class CubeMovement : MonoBehaviour
     public float moveSpeed;
     public float maxSpeed;
 
-    private bool isGrounded;
+    private int groundContacts;
 
     void Start()
     {
@@ -19,7 +19,7 @@ public class CubeMovement : MonoBehaviour
     void Update()
     {
         // GetKeyDown fires only on the press frame, so holding Space gives one jump per landing.
-        if (Input.GetKeyDown(KeyCode.Space) && isGrounded)
+        if (Input.GetKeyDown(KeyCode.Space) && groundContacts > 0)
         {
             cubeRigidbody.AddForce(Vector2.up * jumpForce, ForceMode2D.Impulse);
         }
@@ -45,7 +45,7 @@ public class CubeMovement : MonoBehaviour
         // Only contacts tagged Ground allow jumping, so the player cannot jump off the boss.
         if (collision.gameObject.tag == "Ground")
         {
-            isGrounded = true;
+            groundContacts++;
         }
     }
 
@@ -53,7 +53,7 @@ public class CubeMovement : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")
         {
-            isGrounded = false;
+            groundContacts--;
         }
     }
 }

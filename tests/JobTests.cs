@@ -55,6 +55,7 @@ public class JobTests
         Assert.Contains("player (0, 0)",
             Frames("Space", "+Player:Boss", "Space", "+Player:Ground", "-Player:Ground", "Space"));
         Assert.Contains("player (0, 10)", Frames("+Player:Ground", "Space", "Space"));
+        Assert.Contains("player (0, 20)", Frames("+Player:Ground2", "-Player:Ground", "Space"));
     }
 
     [Fact]
