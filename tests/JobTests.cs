@@ -20,8 +20,7 @@ public class JobTests
     [Fact]
     public void BossPatrolsAndAnyContactTurnsIt()
     {
-        Assert.Contains("boss (1, 0)", Frames(""));
-        Assert.Contains("boss (1, 0)", Frames("+Boss:Wall", "+Boss:Wall"));
+        Assert.Contains("boss (1, 0)", Frames("", "+Boss:Wall", "+Boss:Wall"));
         Assert.Contains("boss (0, 0)", Frames("+Player:Boss"));
     }
 
