@@ -12,7 +12,7 @@ public class CircleBossMovement : MonoBehaviour
     public Slider bossHealth;
     public Slider playerHealth;
 
-    private int plus = 1;
+    private int direction = 1;
 
     void Start()
     {
@@ -22,13 +22,13 @@ public class CircleBossMovement : MonoBehaviour
 
     void Update()
     {
-        // plus is always 1 or -1, so exactly one of these pushes runs each frame; scaling by
-        // deltaTime keeps the push near 50 per second whatever the frame rate.
-        if (plus == 1)
+        // direction is always 1 or -1, so exactly one of these pushes runs each frame; scaling
+        // by deltaTime keeps the push near 50 per second whatever the frame rate.
+        if (direction == 1)
         {
             bossRigidbody.AddForce(Vector2.right * 50 * Time.deltaTime, ForceMode2D.Impulse);
         }
-        if (plus == -1)
+        if (direction == -1)
         {
             bossRigidbody.AddForce(Vector2.left * 50 * Time.deltaTime, ForceMode2D.Impulse);
         }
@@ -38,7 +38,7 @@ public class CircleBossMovement : MonoBehaviour
     {   
         // Any collision reverses direction, walls and the player alike, because this runs before
         // the tag check.
-        plus *= -1;
+        direction *= -1;
 
         if (collision.gameObject.tag == "Player")
         {
